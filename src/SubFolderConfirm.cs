@@ -21,7 +21,7 @@ namespace OneClickRestore {
 		private System.Windows.Forms.Button mRestoreSubFolderBtn;
 		private System.Windows.Forms.Button mRestoreBackupPlan;
 		private System.Windows.Forms.PictureBox mLogoPic;
-		private string GartelixFolder = "Gartelix";
+		internal const string GartelixFolder = "Gartelix";
 		private System.Windows.Forms.Label mBackupPlanLabel;
 		private string mSelectedPath = String.Empty;
 		private string mBackupPlanPath = String.Empty;
