@@ -3,7 +3,6 @@ using System.IO;
 using System.Collections;
 using System.Reflection;
 using System.Resources;
-using System.Windows.Forms;
 using OneClickRestore;
 
 namespace BackupRestore

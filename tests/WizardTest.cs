@@ -32,15 +32,23 @@ namespace OneClickRestore.Tests
 		public void SecondStartReturnsAtOnceWhileTheFirstRuns() {
 			string exe = typeof(OneClickRestoreWizard).Assembly.Location;
 			Process first = StartProgram(exe);
+			Process second = null;
 			try {
 				Assert.IsFalse(first.WaitForExit(3000), "the first start runs its wizard");
-				Process second = StartProgram(exe);
+				second = StartProgram(exe);
 				Assert.IsTrue(second.WaitForExit(15000), "the second start returns");
 				Assert.AreEqual(0, second.ExitCode);
 				Assert.IsFalse(first.HasExited);
 			} finally {
-				first.Kill();
-				first.WaitForExit();
+				Stop(first);
+				Stop(second);
+			}
+		}
+
+		private static void Stop(Process program) {
+			if( program != null && !program.HasExited ) {
+				program.Kill();
+				program.WaitForExit();
 			}
 		}
 
