@@ -75,6 +75,12 @@ namespace OneClickRestore.Tests
 			return Find<ListView>(complete, "mRestoreMsgList").Items;
 		}
 
+		private static void AssertOnlyEntry(Page complete, string file, string message) {
+			Assert.AreEqual(1, Entries(complete).Count);
+			Assert.AreEqual(file, Entries(complete)[0].Text);
+			Assert.AreEqual(message, Entries(complete)[0].SubItems[1].Text);
+		}
+
 		[Test]
 		public void RestoresAPlanToTheOriginalLocation() {
 			Backup("Home", "a.txt", "alpha");
@@ -157,12 +163,11 @@ namespace OneClickRestore.Tests
 			Assert.AreEqual(0, Directory.GetFileSystemEntries(closed).Length);
 		}
 
-		private string[] BackupExisting(string destination, params string[] names) {
+		private void BackupExisting(string destination, params string[] names) {
 			foreach( string name in names ) {
 				Backup("Home", name, "new " + name);
 				File.WriteAllText(Path.Combine(destination, name), "old " + name);
 			}
-			return names;
 		}
 
 		private string Content(string destination, string name) {
@@ -181,9 +186,7 @@ namespace OneClickRestore.Tests
 			Assert.AreEqual("new c", Content(destination, "c"));
 			Assert.AreEqual("new d", Content(destination, "d"));
 			Assert.AreEqual("RESTORE COMPLETE", Status(complete));
-			Assert.AreEqual(1, Entries(complete).Count);
-			Assert.AreEqual(Path.Combine(destination, "a"), Entries(complete)[0].Text);
-			Assert.AreEqual("Skipped", Entries(complete)[0].SubItems[1].Text);
+			AssertOnlyEntry(complete, Path.Combine(destination, "a"), "Skipped");
 		}
 
 		[Test]
@@ -209,9 +212,7 @@ namespace OneClickRestore.Tests
 			Assert.IsNull(Content(destination, "a"));
 			Assert.AreEqual("new b", Content(destination, "b"));
 			Assert.AreEqual("RESTORE FINISHED WITH ERRORS", Status(complete));
-			Assert.AreEqual(1, Entries(complete).Count);
-			Assert.AreEqual(Path.Combine(destination, "a"), Entries(complete)[0].Text);
-			Assert.AreEqual("Could not be restored", Entries(complete)[0].SubItems[1].Text);
+			AssertOnlyEntry(complete, Path.Combine(destination, "a"), "Could not be restored");
 		}
 
 		[Test]
