@@ -91,7 +91,6 @@ namespace OneClickRestore
 			this.mCancelButton.Name = "mCancelButton";
 			resources.ApplyResources( this.mOKButton, "mOKButton" );
 			this.mOKButton.BackColor = System.Drawing.SystemColors.Control;
-			this.mOKButton.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.mOKButton.ForeColor = System.Drawing.Color.Black;
 			this.mOKButton.Name = "mOKButton";
 			this.mOKButton.Click += new System.EventHandler( this.mOKButton_Click );
@@ -128,13 +127,12 @@ namespace OneClickRestore
 					MessageBoxButtons.OK,
 					MessageBoxIcon.Warning);  
 
-				// The OK button's DialogResult would close the dialog, so resetting it to None
-				// keeps the dialog open for another try.
-				this.DialogResult = DialogResult.None;
+				// The OK button has no DialogResult of its own, so the dialog stays open for another try.
 				return;
 			}
 			else
 				mSelectedPlan		= mBackupPlanListBox.SelectedItem.ToString();
+			this.DialogResult = DialogResult.OK;
 		}
 	}
 }

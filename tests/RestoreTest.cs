@@ -118,9 +118,11 @@ namespace OneClickRestore.Tests
 			Page complete = Restore(Path.Combine(mDrive, "Gartelix"), destination,
 				delegate(Form dialog) {
 					Click(dialog, "mOKButton");
-					stayedOpen = dialog.Visible;
-					Find<ListBox>(dialog, "mBackupPlanListBox").SelectedItem = "Work";
-					Click(dialog, "mOKButton");
+					AfterNextMessage(dialog, delegate {
+						stayedOpen = dialog.Visible;
+						Find<ListBox>(dialog, "mBackupPlanListBox").SelectedItem = "Work";
+						Click(dialog, "mOKButton");
+					});
 				},
 				null);
 			Assert.AreEqual(new string[] { "SelectBackupPlan", "MessageBoxForm" }, mSeen.ToArray());

@@ -104,6 +104,32 @@ namespace OneClickRestore.Tests
 		}
 
 		/// <summary>
+		/// Runs the action once the message loop has dispatched its next message and checked its
+		/// form, as a user's next click comes. Mono runs a BeginInvoke or a timer's tick inside the
+		/// loop's wait for a message, before that check, so neither alone comes as late.
+		/// </summary>
+		protected static void AfterNextMessage(Control target, MethodInvoker action) {
+			Application.AddMessageFilter(new NextMessage(target, action));
+		}
+
+		private class NextMessage : IMessageFilter
+		{
+			private Control mTarget;
+			private MethodInvoker mAction;
+
+			public NextMessage(Control target, MethodInvoker action) {
+				mTarget = target;
+				mAction = action;
+			}
+
+			public bool PreFilterMessage(ref Message message) {
+				Application.RemoveMessageFilter(this);
+				mTarget.BeginInvoke(mAction);
+				return false;
+			}
+		}
+
+		/// <summary>
 		/// What a stand-in in stubs/ has written to its log once it holds the expected text.
 		/// </summary>
 		protected static string WaitForLog(string log, string expected) {
