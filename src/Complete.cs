@@ -507,7 +507,7 @@ namespace OneClickRestore
       parameters = (Hashtable) this.Frame.Tag;
       destFolder = (string)parameters["destination_folder"];
 
-      if ((destFolder.Length != 0) || (mRestoreLocationLinkLabel.Enabled)) {
+      if ((destFolder.Length != 0) && (mRestoreLocation.Enabled)) {
         ShellExecuteA(0, "explore", destFolder, null, null, SW_SHOWNORMAL);
       }
     }

@@ -141,16 +141,21 @@ namespace OneClickRestore {
 			// MoveToContent skips the declaration and stops on the root element, so the loop
 			// starts with its children.
 			reader.MoveToContent();
-			while (reader.Read())
-				HandleXmlNode(reader);
+			// HandleXmlNode reads each element whole and leaves the reader on the node after it, so
+			// the loop itself reads on only past other nodes, such as whitespace.
+			reader.Read();
+			while (!reader.EOF)
+				if (reader.NodeType == XmlNodeType.Element) HandleXmlNode(reader); else reader.Read();
 		}
 
 		public FileInstance (string dcmFile) {
-			XmlTextReader reader = new XmlTextReader(dcmFile);
-			reader.XmlResolver = null;
-			reader.MoveToContent();
-			while (reader.Read())
-				HandleXmlNode(reader);
+			using (XmlTextReader reader = new XmlTextReader(dcmFile)) {
+				reader.XmlResolver = null;
+				reader.MoveToContent();
+				reader.Read();
+				while (!reader.EOF)
+					if (reader.NodeType == XmlNodeType.Element) HandleXmlNode(reader); else reader.Read();
+			}
 		}
 		#endregion
 
@@ -219,6 +224,9 @@ namespace OneClickRestore {
 							// Convert.ToBoolean accepts the "True"/"False" text that bool.ToString
 							// writes.
 							mEncrypted = Convert.ToBoolean(r.ReadElementString("encrypted"));
+							break;
+						default:
+							r.Skip();
 							break;
 					}
 					break;

@@ -33,15 +33,15 @@ namespace OneClickRestore.Tests
 
 		/// <summary>
 		/// Backs up a file of mSource as the backup program does: its stored copy in the plan's
-		/// folder and, beside it, the descriptor that FileInstance.ToXml writes.
+		/// folder and, beside it, the descriptor that FileInstance.ToXml writes, indented or not.
 		/// </summary>
-		private void Backup(string plan, string relativePath, string content) {
+		private void Backup(string plan, string relativePath, string content, bool indent = true) {
 			string stored = Path.Combine(Plan(plan), relativePath);
 			Directory.CreateDirectory(Path.GetDirectoryName(stored));
 			File.WriteAllText(stored, content);
 			FileInstance file = new FileInstance(Path.Combine(mSource, relativePath), null, FileAttributes.Normal, Modified, Modified, content.Length, Path.GetFileName(stored));
 			XmlWriterSettings settings = new XmlWriterSettings();
-			settings.Indent = true;
+			settings.Indent = indent;
 			using( XmlWriter writer = XmlWriter.Create(stored + ".dcm", settings) ) {
 				writer.WriteStartElement("file");
 				file.ToXml(writer);
@@ -84,7 +84,7 @@ namespace OneClickRestore.Tests
 		[Test]
 		public void RestoresAPlanToTheOriginalLocation() {
 			Backup("Home", "a.txt", "alpha");
-			Backup("Home", Path.Combine("docs", "b.txt"), "beta");
+			Backup("Home", Path.Combine("docs", "b.txt"), "beta", false);
 			Page complete = Restore(Plan("Home"), null);
 			Assert.IsInstanceOf(typeof(Complete), complete);
 			Assert.AreEqual("alpha", File.ReadAllText(Path.Combine(mSource, "a.txt")));
