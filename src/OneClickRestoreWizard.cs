@@ -307,7 +307,6 @@ namespace OneClickRestore
 			set {
 				if (this.IsDisposed) throw new ObjectDisposedException("Object Disposed");
 				mFrame.HomePage = value;
-				bool frameHasHomePage = mFrame.HomePage != null;
 			}
 		}
 		#endregion
@@ -370,7 +369,7 @@ namespace OneClickRestore
                 fileUri.Path = System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath)+"\\docs\\GartelixAutoBackupUserGuide.htm";
                 fileUri.Fragment = "Restoring_backed-up_files";
                 System.Diagnostics.ProcessStartInfo psi =
-                    new System.Diagnostics.ProcessStartInfo("iexplore.exe", fileUri.Uri.AbsoluteUri.ToString());
+                    new System.Diagnostics.ProcessStartInfo("iexplore.exe", fileUri.Uri.AbsoluteUri);
                 System.Diagnostics.Process.Start(psi);
 			}
 			catch(Exception exc)
