@@ -452,7 +452,7 @@ namespace OneClickRestore
         // the LinkArea is rejected.
         int start = this.resources.GetString("RestoredLocation.Text").IndexOf("{");
         string displayStr = String.Format( this.resources.GetString("RestoredLocation.Text") , destFolder );
-        this.mRestoreLocation.LinkArea = new LinkArea(start, destFolder.Length);;
+        this.mRestoreLocation.LinkArea = new LinkArea(start, destFolder.Length);
         this.mRestoreLocation.Text = displayStr;
       }
 
